@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class hidedest : MonoBehaviour {
+    SpriteRenderer spritew;
+    void Start()
+    {
+        spritew = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
+    }
+    void OnTriggerEnter(Collider trig)
+    {
+        // Stars are removed when they reach the line named DestroyLineYildiz.
+        if (trig.name == "DestroyLineYildiz")
+            Destroy(gameObject);
+
+        if (trig.tag == "Player")
+        {
+            // Only the sprite is hidden, so the object stays alive long enough for the sound to
+            // play.
+            spritew.enabled = false;
+            audio.Play();
+        }
+    }
+
+}
