@@ -100,9 +100,9 @@ public static class Scenes
         Obj("sespr", 0, 0).AddComponent<sespr>();
     }
 
-    static GameObject Star(string name, float x, float y, GameObject parent)
+    static GameObject Star(float x, float y, GameObject parent)
     {
-        var star = Obj(name, x, y, 0.1f, parent);
+        var star = Obj("yildiz", x, y, 0.1f, parent);
         Look(star, "yildiz");
         star.AddComponent<AudioSource>();
         star.AddComponent<Yildizdest>();
@@ -111,9 +111,9 @@ public static class Scenes
         return star;
     }
 
-    static GameObject Prefab(string name, string tag, float w, float h, float d, bool trigger, float z = 0)
+    static GameObject Prefab(string name, string tag, float w, float h, float d, bool trigger)
     {
-        var g = Host.Prefab(Obj(name, 0, 0, z, tag: tag));
+        var g = Host.Prefab(Obj(name, 0, 0, tag: tag));
         Look(g);
         Box(g, w, h, d, trigger);
         return g;
@@ -204,7 +204,7 @@ public static class Scenes
         {
             s.booststars[g] = Host.Prefab(Obj("booststars" + g, 0, 0));
             for (int k = 0; k < 5; k++)
-                Star("yildiz", (k % 2 * 2 - 1) * g, 2.5f * k, s.booststars[g]);
+                Star((k % 2 * 2 - 1) * g, 2.5f * k, s.booststars[g]);
         }
         s.x = 0.12f; s.y = 0.01f; s.ymenu = 0.08f; s.restartx = 0.33f; s.restarty = 0.65f; s.skormenux = 0.12f; s.skormenuy = 0.2f;
         s.xt1 = s.xt2 = s.xt3 = 0.55f; s.yt1 = 0.34f; s.yt2 = 0.42f; s.yt3 = 0.5f; s.gmx = 0.15f; s.gmy = 0.23f;
@@ -252,7 +252,7 @@ public static class Scenes
         Box(Obj("met", 0, 15, 1.58746f, tag: "met"), 40, 0.5f, 8, true);
 
         var y = Obj("Yildiz", 0, 0).AddComponent<Yildiz>();
-        y.yildiz = Host.Prefab(Star("yildiz", 0, 0, null));
+        y.yildiz = Host.Prefab(Star(0, 0, null));
         y.gelissure = 0.5f;
         y.bekleme = 1;
         y.playert = player.transform;
@@ -276,14 +276,14 @@ public static class Scenes
             spawner.gelissure = every;
             spawner.playert = player.transform;
         }
-        var platform = Prefab("platform", "Enemy", 3, 0.8f, 2, false, 1.58746f);
+        var platform = Prefab("platform", "Enemy", 3, 0.8f, 2, false);
         platform.AddComponent<Destroy>();
         Box(Obj("met", 0, 0, 0, platform, "met"), 40, 0.5f, 8, true);
         var ps = Obj("PlatformSpawn", 0, 0).AddComponent<PlatformSpawn>();
         ps.platforms = new[] { platform };
         ps.playert = player.transform;
         var gz = Obj("Gezegen", 0, 0).AddComponent<Gezegen>();
-        gz.gezegenler = new[] { "gezegen1", "gezegen2" }.Select(n => Prefab(n, "Untagged", 4, 4, 2, false, 10)).ToArray();
+        gz.gezegenler = new[] { "gezegen1", "gezegen2" }.Select(n => Prefab(n, "Untagged", 4, 4, 2, false)).ToArray();
         foreach (var planet in gz.gezegenler)
             planet.AddComponent<Destroy>();
         gz.Playert = player.transform;

@@ -96,10 +96,6 @@ namespace UnityEngine
 
         public AudioSource audio => (AudioSource)gameObject.GetComponent(typeof(AudioSource));
 
-        public Collider collider => gameObject.collider;
-
-        public Renderer renderer => gameObject.renderer;
-
         public GUIText guiText => (GUIText)gameObject.GetComponent(typeof(GUIText));
 
         internal Component Copy() => (Component)MemberwiseClone();
