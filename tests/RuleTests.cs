@@ -7,9 +7,9 @@ using static Play;
 public class RuleTests
 {
     [Theory]
-    [InlineData(120, new[] { 120, 80, 60, 40, 20 })]
-    [InlineData(90, new[] { 100, 90, 60, 40, 20 })]
-    [InlineData(50, new[] { 100, 80, 60, 50, 20 })]
+    [InlineData(120, new[] { 120, 100, 80, 60, 40 })]
+    [InlineData(90, new[] { 100, 90, 80, 60, 40 })]
+    [InlineData(50, new[] { 100, 80, 60, 50, 40 })]
     [InlineData(60, new[] { 100, 80, 60, 40, 20 })]
     public void HighScoreFillsTheSlotBetweenItsNeighboursAndStaysWhenCalledAgain(int score, int[] slots)
     {

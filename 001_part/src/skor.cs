@@ -141,30 +141,49 @@ public class skor : MonoBehaviour
     /// <summary>
     /// Runs every frame while over is set, so each write must leave the slots stable when called
     /// again with the same score. A score fills slot n only if it is below slot n-1 and above slot
-    /// n. Example: slots 100, 80 and score 90: not above 100, so HighScore1 becomes 90; 90 is then
-    /// not below 90, so the lower slots are left alone.
+    /// n, and the slots from n down move one lower first. Example: slots 100, 80 and score 90: not
+    /// above 100, so 80 moves to HighScore2 and HighScore1 becomes 90; 90 is then not below 90, so
+    /// the lower slots are left alone.
     /// </summary>
     public virtual void SetHighScore()
     {
         if(!(skor.d<=PlayerPrefs.GetInt("HighScore")))
+        {
+            PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
+            PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
+            PlayerPrefs.SetInt("HighScore2", PlayerPrefs.GetInt("HighScore1"));
+            PlayerPrefs.SetInt("HighScore1", PlayerPrefs.GetInt("HighScore"));
             PlayerPrefs.SetInt("HighScore", (int)skor.d);
+        }
         
         if(!(skor.d>=PlayerPrefs.GetInt("HighScore")))
         {
             if(!(skor.d<=PlayerPrefs.GetInt("HighScore1")))
+            {
+                PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
+                PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
+                PlayerPrefs.SetInt("HighScore2", PlayerPrefs.GetInt("HighScore1"));
                 PlayerPrefs.SetInt("HighScore1", (int)skor.d);
+            }
         }
         
         if(!(skor.d>=PlayerPrefs.GetInt("HighScore1")))
         {
             if(!(skor.d<=PlayerPrefs.GetInt("HighScore2")))
+            {
+                PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
+                PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
                 PlayerPrefs.SetInt("HighScore2", (int)skor.d);
+            }
         }
         
         if(!(skor.d>=PlayerPrefs.GetInt("HighScore2")))
         {
             if(!(skor.d<=PlayerPrefs.GetInt("HighScore3")))
+            {
+                PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
                 PlayerPrefs.SetInt("HighScore3", (int)skor.d);
+            }
         }
         
         if(!(skor.d>=PlayerPrefs.GetInt("HighScore3")))
