@@ -178,6 +178,9 @@ public class JobTests
         Do("wait 2");
         Assert.False(skor.powerup);
         Assert.Equal(0, Rocket.position.z);
+        Yildizdest.booster = 25;
+        Do("wait 1", "tap Boost", "wait 300");
+        Assert.True(skor.powerup);
     }
 
     [Fact]

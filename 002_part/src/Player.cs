@@ -56,6 +56,8 @@ public class Player : MonoBehaviour
 
 	public bool hide;
 
+	public bool boosting;
+
 	public bool magneta;
 
 	public bool magnetanim;
@@ -307,14 +309,15 @@ public class Player : MonoBehaviour
 			StartCoroutine(magnettimer());
 			magnetanim = false;
 		}
-		// Each frame with powerup starts a new boost coroutine; the first one to finish after 10
-		// seconds ends powerup.
+		// The first frame with powerup starts one boost coroutine, which ends powerup after 10
+		// seconds.
 		if (skor.powerup)
 		{
 			Vector3 pos = transform.position;
 			pos.z = -1.650587f;
 			transform.position = pos;
-			StartCoroutine(boost());
+			if (!boosting) StartCoroutine(boost());
+			boosting = true;
 		}
 		// Z is reset to 0 only when neither boost nor invisibility is active, since both push the
 		// ship to z -1.650587.
@@ -373,6 +376,7 @@ public class Player : MonoBehaviour
 	{
 		yield return new WaitForSeconds(10);
 		skor.powerup = false;
+		boosting = false;
 	}
 
 	public virtual IEnumerator hidetimer()
