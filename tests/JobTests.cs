@@ -113,6 +113,7 @@ public class JobTests
         Do("wait 30");
         Assert.Equal(0, Time.timeScale);
         Assert.True(Shown("label tscreen"));
+        Assert.False(Get<tutorial>().a);
         Assert.Equal(0, Rocket.position.y);
         Do("tap tts", "wait 1");
         Assert.Equal(1, Time.timeScale);

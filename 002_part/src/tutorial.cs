@@ -35,6 +35,7 @@ public class tutorial : MonoBehaviour {
         if (PlayerPrefs.GetInt("tut") == 0)
         {
             tuto.active = true;
+            a = true;
             // Keeps the game paused while the tutorial pages are showing.
             Time.timeScale = 0;
             if (i == 0)
@@ -58,6 +59,7 @@ public class tutorial : MonoBehaviour {
         else
         {
             tuto.active = false;
+            a = false;
         }
         
 	}
