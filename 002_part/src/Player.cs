@@ -442,8 +442,8 @@ public class Player : MonoBehaviour
 			Magnet.magnet = true;
 			magnetanimrenderer.enabled = true;
 		}
-		// Ignored while hide is still set, so one pickup cannot start the timer twice in a frame.
-		if (trigger.gameObject.tag == "hs" && !hide)
+		// Ignored while the rocket is still hidden, so a second pickup cannot start a second timer.
+		if (trigger.gameObject.tag == "hs" && !hider)
 		{
 			hideanimator.SetBool("bom", true);
 			hideanim = true;
