@@ -21,7 +21,7 @@ public class fps : MonoBehaviour
         timeleft -= Time.deltaTime;
         // timeScale divided by deltaTime gives the frame rate, or 0 while paused; the sum is
         // averaged over the frames in each interval.
-        accum += Time.timeScale / Time.deltaTime;
+        accum += Time.deltaTime > 0 ? Time.timeScale / Time.deltaTime : 0;
         ++frames;
         if (timeleft <= 0)
         {
