@@ -81,8 +81,8 @@ public class Pause : MonoBehaviour
 			my = 0.54f;
 		}
 		if (!TTPlay.touch) pausegm.active = true;
-		// Escape pauses on every held frame, not just once, replaying btn each frame.
-		if (Input.GetKey(KeyCode.Escape) && !TTPlay.touch)
+		// Escape pauses once; held over more frames it does nothing more until resume.
+		if (Input.GetKey(KeyCode.Escape) && !TTPlay.touch && !pause)
 		{
 			pause = true;
 			Time.timeScale = 0;
