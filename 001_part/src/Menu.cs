@@ -130,7 +130,7 @@ public class Menu : MonoBehaviour
 
     /// <summary>
     /// Missing unlock and sound keys are created as 0, so the reads in Update always find a stored
-    /// value.
+    /// value; the sound toggle starts from the saved "sound".
     /// </summary>
     public void Start()
     {
@@ -142,6 +142,7 @@ public class Menu : MonoBehaviour
 
         if (!PlayerPrefs.HasKey("sound"))
             PlayerPrefs.SetInt("sound", 0);
+        sound = PlayerPrefs.GetInt("sound") == 1;
     }
 
     /// <summary>
