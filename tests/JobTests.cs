@@ -144,17 +144,17 @@ public class JobTests
     {
         Start("Roket4");
         Do("wait 70");
-        Assert.True(skor.d >= 18 && skor.d % 2 == 0);
-        Assert.True(Shown("label " + skor.d));
+        Assert.True(skor.score >= 18 && skor.score % 2 == 0);
+        Assert.True(Shown("label " + skor.score));
         float before = 0;
         Assert.True(Until(() =>
         {
             if (Yildizdest.yildiztoplam > 0)
                 return true;
-            before = skor.d;
+            before = skor.score;
             return false;
         }, 2000, "yildiz"));
-        Assert.InRange(skor.d - before, 40, 42);
+        Assert.InRange(skor.score - before, 40, 42);
         Assert.True(Shown("label X 1"));
     }
 
@@ -209,11 +209,11 @@ public class JobTests
         Do("wait 2");
         Assert.Equal(0, Time.timeScale);
         Assert.True(skor.over && Shown("label gameover") && Shown("label restart"));
-        Assert.Equal((int)skor.d, PlayerPrefs.GetInt("HighScore"));
+        Assert.Equal((int)skor.score, PlayerPrefs.GetInt("HighScore"));
         Assert.Equal(Yildizdest.yildiztoplam, PlayerPrefs.GetInt("star"));
         Do("tap restart", "wait 1");
         Assert.Equal(2, Host.events.Count(e => e == "load Roket4"));
-        Assert.Equal(0, skor.d);
+        Assert.Equal(0, skor.score);
         Assert.False(skor.over);
     }
 

@@ -14,7 +14,7 @@ public class RuleTests
     public void HighScoreFillsTheSlotBetweenItsNeighboursAndStaysWhenCalledAgain(int score, int[] slots)
     {
         Open("Roket4", prefs: new[] { ("HighScore", 100), ("HighScore1", 80), ("HighScore2", 60), ("HighScore3", 40), ("HighScore4", 20) });
-        skor.d = score;
+        skor.score = score;
         Yildizdest.yildiztoplam = 7;
         var keys = new[] { "HighScore", "HighScore1", "HighScore2", "HighScore3", "HighScore4" };
         for (int call = 0; call < 2; call++)
@@ -69,7 +69,7 @@ public class RuleTests
     public void SpeedFollowsTheRocketTheBoostAndTheScore(string scene, int score, bool boosted, float hiz, float donus)
     {
         Start(scene);
-        skor.d = score;
+        skor.score = score;
         skor.powerup = boosted;
         Host.Frame();
         Assert.Equal(hiz, Get<Player>().hiz);
@@ -111,13 +111,13 @@ public class RuleTests
         Start("Roket4");
         Yildizdest.booster = 25;
         Do("wait 1", "tap Boost", "tap pause");
-        float score = skor.d;
+        float score = skor.score;
         Do("wait 700");
         Assert.True(skor.powerup);
-        Assert.Equal(score, skor.d);
+        Assert.Equal(score, skor.score);
         Do("tap resume", "wait 500");
         Assert.True(skor.powerup);
-        Assert.True(skor.d > score);
+        Assert.True(skor.score > score);
         Do("wait 200");
         Assert.False(skor.powerup);
     }

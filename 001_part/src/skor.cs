@@ -4,7 +4,7 @@ using UnityEngine;
 public class skor : MonoBehaviour
 {
     [System.NonSerialized]
-    public static float d;
+    public static float score;
     public int skorkatsayi;
 
     public int skorkatsayiboost;
@@ -147,49 +147,49 @@ public class skor : MonoBehaviour
     /// </summary>
     public virtual void SetHighScore()
     {
-        if(!(skor.d<=PlayerPrefs.GetInt("HighScore")))
+        if(!(score<=PlayerPrefs.GetInt("HighScore")))
         {
             PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
             PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
             PlayerPrefs.SetInt("HighScore2", PlayerPrefs.GetInt("HighScore1"));
             PlayerPrefs.SetInt("HighScore1", PlayerPrefs.GetInt("HighScore"));
-            PlayerPrefs.SetInt("HighScore", (int)skor.d);
+            PlayerPrefs.SetInt("HighScore", (int)score);
         }
         
-        if(!(skor.d>=PlayerPrefs.GetInt("HighScore")))
+        if(!(score>=PlayerPrefs.GetInt("HighScore")))
         {
-            if(!(skor.d<=PlayerPrefs.GetInt("HighScore1")))
+            if(!(score<=PlayerPrefs.GetInt("HighScore1")))
             {
                 PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
                 PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
                 PlayerPrefs.SetInt("HighScore2", PlayerPrefs.GetInt("HighScore1"));
-                PlayerPrefs.SetInt("HighScore1", (int)skor.d);
+                PlayerPrefs.SetInt("HighScore1", (int)score);
             }
         }
         
-        if(!(skor.d>=PlayerPrefs.GetInt("HighScore1")))
+        if(!(score>=PlayerPrefs.GetInt("HighScore1")))
         {
-            if(!(skor.d<=PlayerPrefs.GetInt("HighScore2")))
+            if(!(score<=PlayerPrefs.GetInt("HighScore2")))
             {
                 PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
                 PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
-                PlayerPrefs.SetInt("HighScore2", (int)skor.d);
+                PlayerPrefs.SetInt("HighScore2", (int)score);
             }
         }
         
-        if(!(skor.d>=PlayerPrefs.GetInt("HighScore2")))
+        if(!(score>=PlayerPrefs.GetInt("HighScore2")))
         {
-            if(!(skor.d<=PlayerPrefs.GetInt("HighScore3")))
+            if(!(score<=PlayerPrefs.GetInt("HighScore3")))
             {
                 PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
-                PlayerPrefs.SetInt("HighScore3", (int)skor.d);
+                PlayerPrefs.SetInt("HighScore3", (int)score);
             }
         }
         
-        if(!(skor.d>=PlayerPrefs.GetInt("HighScore3")))
+        if(!(score>=PlayerPrefs.GetInt("HighScore3")))
         {
-            if(!(skor.d<=PlayerPrefs.GetInt("HighScore4")))
-                PlayerPrefs.SetInt("HighScore4", (int)skor.d);
+            if(!(score<=PlayerPrefs.GetInt("HighScore4")))
+                PlayerPrefs.SetInt("HighScore4", (int)score);
         }
         
         // Persists the star total with the scores so it survives scene reloads.
@@ -246,7 +246,7 @@ public class skor : MonoBehaviour
         
         if(skors)
         {
-            skor.d += (int)skorkatsayi;
+            score += (int)skorkatsayi;
             skors = false;
             StartCoroutine_Auto(skorsan());
         }
@@ -255,12 +255,13 @@ public class skor : MonoBehaviour
         st.fontSize = (int)(fontSize+20f);
         if(skor.skortab)
         {
-            skor.d += (int)40;
+            score += (int)40;
             skor.skortab = false;
         }
         
-        // Keeps d a whole number, so the int casts in SetHighScore and the displayed text match.
-        skor.d = Mathf.Round(skor.d);
+        // Keeps score a whole number, so the int casts in SetHighScore and the displayed text
+        // match.
+        score = Mathf.Round(score);
         if(skor.over)
             SetHighScore();
         
@@ -365,14 +366,14 @@ public class skor : MonoBehaviour
             // so the layout follows the resolution.
             GUI.Label(new Rect((float)((int)Screen.width*0), (float)((int)Screen.height*0), (float)((int)Screen.width/10), (float)((int)Screen.height/10)), yildiz);
             GUI.Label(new Rect((float)((int)Screen.width*(float)x), (float)((int)Screen.height*(float)y), (float)Screen.width, (float)Screen.height), "X "+Yildizdest.yildiztoplam, text);
-            GUI.Label(new Rect((float)((int)Screen.width*0), (float)((int)Screen.height*(float)ymenu), (float)Screen.width, (float)Screen.height), string.Empty+skor.d, st);
+            GUI.Label(new Rect((float)((int)Screen.width*0), (float)((int)Screen.height*(float)ymenu), (float)Screen.width, (float)Screen.height), string.Empty+score, st);
         }
         
         if(skor.over)
         {
             GUI.Label(new Rect((float)((int)Screen.width*restartx), (float)((int)Screen.height*restarty), (float)((int)Screen.width/3), (float)((int)Screen.height/3)), restart);
             GUI.Label(new Rect((float)((int)Screen.width*skormenux), (float)((int)Screen.height*skormenuy), Screen.width/1.3f, Screen.height/1.3f), skormenu);
-            GUI.Label(new Rect((float)((int)Screen.width*(float)xt1), (float)((int)Screen.height*(float)yt1), (float)Screen.width, (float)Screen.height), string.Empty+skor.d, text);
+            GUI.Label(new Rect((float)((int)Screen.width*(float)xt1), (float)((int)Screen.height*(float)yt1), (float)Screen.width, (float)Screen.height), string.Empty+score, text);
             GUI.Label(new Rect((float)((int)Screen.width*(float)xt2), (float)((int)Screen.height*(float)yt2), (float)Screen.width, (float)Screen.height), string.Empty+Yildizdest.yildiztoplam, text);
             GUI.Label(new Rect((float)((int)Screen.width*(float)xt3), (float)((int)Screen.height*(float)yt3), (float)Screen.width, (float)Screen.height), string.Empty+PlayerPrefs.GetInt("HighScore"), text);
             if(gameov)

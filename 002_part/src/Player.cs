@@ -165,7 +165,7 @@ public class Player : MonoBehaviour
 		if (cr120)
 		{
 			// Below 2800 with powerup, speed and turn are 40; otherwise both 20.
-			if (!(skor.d >= 2800) && !a) if (skor.powerup)
+			if (!(skor.score >= 2800) && !a) if (skor.powerup)
 			{
 				hiz = 40;
 				donus = 40;
@@ -175,7 +175,7 @@ public class Player : MonoBehaviour
 				hiz = 20;
 				donus = hiz;
 			}
-			if (!(skor.d < 2800) && !(skor.d >= 4000) && !a)
+			if (!(skor.score < 2800) && !(skor.score >= 4000) && !a)
 			{
 				rot = Quaternion.Euler(0, 0, 45);
 				rots = Quaternion.Euler(0, 0, -45);
@@ -188,7 +188,7 @@ public class Player : MonoBehaviour
 					donus = hiz;
 				}
 			}
-			if (!(skor.d < 4000) && !a)
+			if (!(skor.score < 4000) && !a)
 			{
 				if (skor.powerup) hiz = 40;
 				else hiz = 30;
@@ -473,7 +473,7 @@ public class Player : MonoBehaviour
 		patlama.transform.active = false;
 		gm = false;
 		Yildizdest.yildiztoplam = 0;
-		skor.d = 0;
+		skor.score = 0;
 		sa.transform.active = true;
 		so.transform.active = true;
 		transform.active = true;
