@@ -71,7 +71,7 @@ public class skor : MonoBehaviour
 
     public float oldHeight;
 
-    public float fontSize = (float)16;
+    public float fontSize = 16;
 
     public float Ratio = 320f;
 
@@ -106,7 +106,7 @@ public class skor : MonoBehaviour
     public virtual void Start()
     {
         StartCoroutine_Auto(skorsan());
-        Yildizdest.booster = (int)0;
+        Yildizdest.booster = 0;
         Yildizdest.boosterbool = true;
     }
 
@@ -117,25 +117,25 @@ public class skor : MonoBehaviour
     public virtual void Awake()
     {
         if(!PlayerPrefs.HasKey("HighScore"))
-            PlayerPrefs.SetInt("HighScore", (int)0);
+            PlayerPrefs.SetInt("HighScore", 0);
         
         if(!PlayerPrefs.HasKey("HighScore1"))
-            PlayerPrefs.SetInt("HighScore1", (int)0);
+            PlayerPrefs.SetInt("HighScore1", 0);
         
         if(!PlayerPrefs.HasKey("HighScore2"))
-            PlayerPrefs.SetInt("HighScore2", (int)0);
+            PlayerPrefs.SetInt("HighScore2", 0);
         
         if(!PlayerPrefs.HasKey("HighScore3"))
-            PlayerPrefs.SetInt("HighScore3", (int)0);
+            PlayerPrefs.SetInt("HighScore3", 0);
         
         if(!PlayerPrefs.HasKey("HighScore4"))
-            PlayerPrefs.SetInt("HighScore4", (int)0);
+            PlayerPrefs.SetInt("HighScore4", 0);
         
         if(!PlayerPrefs.HasKey("star"))
-            PlayerPrefs.SetInt("star", (int)0);
+            PlayerPrefs.SetInt("star", 0);
         
         if(!PlayerPrefs.HasKey("starnum"))
-            PlayerPrefs.SetInt("starnum", (int)0);
+            PlayerPrefs.SetInt("starnum", 0);
     }
 
     /// <summary>
@@ -147,7 +147,7 @@ public class skor : MonoBehaviour
     /// </summary>
     public virtual void SetHighScore()
     {
-        if(!(score<=PlayerPrefs.GetInt("HighScore")))
+        if(score>PlayerPrefs.GetInt("HighScore"))
         {
             PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
             PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
@@ -156,9 +156,9 @@ public class skor : MonoBehaviour
             PlayerPrefs.SetInt("HighScore", (int)score);
         }
         
-        if(!(score>=PlayerPrefs.GetInt("HighScore")))
+        if(score<PlayerPrefs.GetInt("HighScore"))
         {
-            if(!(score<=PlayerPrefs.GetInt("HighScore1")))
+            if(score>PlayerPrefs.GetInt("HighScore1"))
             {
                 PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
                 PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
@@ -167,9 +167,9 @@ public class skor : MonoBehaviour
             }
         }
         
-        if(!(score>=PlayerPrefs.GetInt("HighScore1")))
+        if(score<PlayerPrefs.GetInt("HighScore1"))
         {
-            if(!(score<=PlayerPrefs.GetInt("HighScore2")))
+            if(score>PlayerPrefs.GetInt("HighScore2"))
             {
                 PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
                 PlayerPrefs.SetInt("HighScore3", PlayerPrefs.GetInt("HighScore2"));
@@ -177,23 +177,23 @@ public class skor : MonoBehaviour
             }
         }
         
-        if(!(score>=PlayerPrefs.GetInt("HighScore2")))
+        if(score<PlayerPrefs.GetInt("HighScore2"))
         {
-            if(!(score<=PlayerPrefs.GetInt("HighScore3")))
+            if(score>PlayerPrefs.GetInt("HighScore3"))
             {
                 PlayerPrefs.SetInt("HighScore4", PlayerPrefs.GetInt("HighScore3"));
                 PlayerPrefs.SetInt("HighScore3", (int)score);
             }
         }
         
-        if(!(score>=PlayerPrefs.GetInt("HighScore3")))
+        if(score<PlayerPrefs.GetInt("HighScore3"))
         {
-            if(!(score<=PlayerPrefs.GetInt("HighScore4")))
+            if(score>PlayerPrefs.GetInt("HighScore4"))
                 PlayerPrefs.SetInt("HighScore4", (int)score);
         }
         
         // Persists the star total with the scores so it survives scene reloads.
-        PlayerPrefs.SetInt("star", (int)Yildizdest.yildiztoplam);
+        PlayerPrefs.SetInt("star", Yildizdest.yildiztoplam);
     }
 
     public virtual void Update()
@@ -216,23 +216,23 @@ public class skor : MonoBehaviour
         }
         
         // fontSize is recomputed only when the resolution changes.
-        if(!((float)Screen.width==oldWidth&&(float)Screen.height==oldHeight))
+        if(!(Screen.width==oldWidth&&Screen.height==oldHeight))
         {
-            oldWidth = (float)Screen.width;
-            oldHeight = (float)Screen.height;
+            oldWidth = Screen.width;
+            oldHeight = Screen.height;
             // Text scales with the shorter screen side. Example: 480x800 gives 480 / 320 = 1.5, so
             // text gets size 1 and st gets size 21 after the int casts.
-            fontSize = (float)((int)Mathf.Min(Screen.width, Screen.height)/Ratio);
+            fontSize = Mathf.Min(Screen.width, Screen.height)/Ratio;
         }
         
         RaycastHit hit = new RaycastHit();
-        if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)100) && hit.transform.name=="restart" && Input.GetMouseButtonUp(0))
+        if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 100) && hit.transform.name=="restart" && Input.GetMouseButtonUp(0))
         {
             Application.LoadLevel(loadinglevel);
             btn.Play();
         }
         
-        if(skor.over)
+        if(over)
         {
             rs.active = true;
             bg.active = true;
@@ -246,23 +246,23 @@ public class skor : MonoBehaviour
         
         if(skors)
         {
-            score += (int)skorkatsayi;
+            score += skorkatsayi;
             skors = false;
             StartCoroutine_Auto(skorsan());
         }
         
         text.fontSize = (int)fontSize;
         st.fontSize = (int)(fontSize+20f);
-        if(skor.skortab)
+        if(skortab)
         {
-            score += (int)40;
-            skor.skortab = false;
+            score += 40;
+            skortab = false;
         }
         
         // Keeps score a whole number, so the int casts in SetHighScore and the displayed text
         // match.
         score = Mathf.Round(score);
-        if(skor.over)
+        if(over)
             SetHighScore();
         
         // 25 collected stars arm the boost. starins stays true until the Boost object is tapped.
@@ -275,7 +275,7 @@ public class skor : MonoBehaviour
         // progressboost is indexed by booster, so it needs an entry for every value booster can
         // reach, 0 through 25 at least.
         boostsprite.sprite = progressboost[Yildizdest.booster];
-        if(!skor.btobj)
+        if(!btobj)
         {
             bt.active = false;
             boostsprite.enabled = false;
@@ -284,7 +284,7 @@ public class skor : MonoBehaviour
         }
         else
         {
-            if(Time.timeScale==1 && skor.btobj)
+            if(Time.timeScale==1 && btobj)
             {
                 bt.active = true;
                 boostsprite.enabled = true;
@@ -304,9 +304,9 @@ public class skor : MonoBehaviour
         
         // Integer Range excludes the maximum, so this is 0 to 2 and booststars needs at least
         // three entries. The x offset below is -5 to 4.
-        int rasgelesayi = (int)UnityEngine.Random.Range(0, 3);
-        int yarasgele = (int)UnityEngine.Random.Range(-5, 5);
-        if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, (float)1000) && Input.GetMouseButtonUp(0))
+        int rasgelesayi = UnityEngine.Random.Range(0, 3);
+        int yarasgele = UnityEngine.Random.Range(-5, 5);
+        if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 1000) && Input.GetMouseButtonUp(0))
         {
             // Tapping Boost spends the charge. It resets booster and clears starins, so one tap
             // triggers only one power-up.
@@ -314,9 +314,9 @@ public class skor : MonoBehaviour
             {
                 powerup = true;
                 boostsound.Play();
-                Yildizdest.booster = (int)0;
+                Yildizdest.booster = 0;
                 Yildizdest.boosterbool = false;
-                Instantiate(booststars[rasgelesayi], new Vector3(yarasgele, (float)(pt.position.y+35f), (float)0), Quaternion.identity);
+                Instantiate(booststars[rasgelesayi], new Vector3(yarasgele, pt.position.y+35f, 0), Quaternion.identity);
                 starins = false;
             }
             
@@ -364,20 +364,20 @@ public class skor : MonoBehaviour
         {
             // Label rectangles are fractions of the screen size taken from the Inspector fields,
             // so the layout follows the resolution.
-            GUI.Label(new Rect((float)((int)Screen.width*0), (float)((int)Screen.height*0), (float)((int)Screen.width/10), (float)((int)Screen.height/10)), yildiz);
-            GUI.Label(new Rect((float)((int)Screen.width*(float)x), (float)((int)Screen.height*(float)y), (float)Screen.width, (float)Screen.height), "X "+Yildizdest.yildiztoplam, text);
-            GUI.Label(new Rect((float)((int)Screen.width*0), (float)((int)Screen.height*(float)ymenu), (float)Screen.width, (float)Screen.height), string.Empty+score, st);
+            GUI.Label(new Rect(Screen.width*0, Screen.height*0, Screen.width/10, Screen.height/10), yildiz);
+            GUI.Label(new Rect(Screen.width*x, Screen.height*y, Screen.width, Screen.height), "X "+Yildizdest.yildiztoplam, text);
+            GUI.Label(new Rect(Screen.width*0, Screen.height*ymenu, Screen.width, Screen.height), string.Empty+score, st);
         }
         
-        if(skor.over)
+        if(over)
         {
-            GUI.Label(new Rect((float)((int)Screen.width*restartx), (float)((int)Screen.height*restarty), (float)((int)Screen.width/3), (float)((int)Screen.height/3)), restart);
-            GUI.Label(new Rect((float)((int)Screen.width*skormenux), (float)((int)Screen.height*skormenuy), Screen.width/1.3f, Screen.height/1.3f), skormenu);
-            GUI.Label(new Rect((float)((int)Screen.width*(float)xt1), (float)((int)Screen.height*(float)yt1), (float)Screen.width, (float)Screen.height), string.Empty+score, text);
-            GUI.Label(new Rect((float)((int)Screen.width*(float)xt2), (float)((int)Screen.height*(float)yt2), (float)Screen.width, (float)Screen.height), string.Empty+Yildizdest.yildiztoplam, text);
-            GUI.Label(new Rect((float)((int)Screen.width*(float)xt3), (float)((int)Screen.height*(float)yt3), (float)Screen.width, (float)Screen.height), string.Empty+PlayerPrefs.GetInt("HighScore"), text);
+            GUI.Label(new Rect(Screen.width*restartx, Screen.height*restarty, Screen.width/3, Screen.height/3), restart);
+            GUI.Label(new Rect(Screen.width*skormenux, Screen.height*skormenuy, Screen.width/1.3f, Screen.height/1.3f), skormenu);
+            GUI.Label(new Rect(Screen.width*xt1, Screen.height*yt1, Screen.width, Screen.height), string.Empty+score, text);
+            GUI.Label(new Rect(Screen.width*xt2, Screen.height*yt2, Screen.width, Screen.height), string.Empty+Yildizdest.yildiztoplam, text);
+            GUI.Label(new Rect(Screen.width*xt3, Screen.height*yt3, Screen.width, Screen.height), string.Empty+PlayerPrefs.GetInt("HighScore"), text);
             if(gameov)
-                GUI.Label(new Rect((float)((int)Screen.width*gmx), (float)((int)Screen.height*gmy), Screen.width/1.4f, (float)Screen.height), gameover);
+                GUI.Label(new Rect(Screen.width*gmx, Screen.height*gmy, Screen.width/1.4f, Screen.height), gameover);
         }
     }
 }
