@@ -165,7 +165,7 @@ public class Player : MonoBehaviour
 		if (cr120)
 		{
 			// Below 2800 with powerup, speed and turn are 40; otherwise both 20.
-			if (!(skor.score >= 2800) && !a) if (skor.powerup)
+			if (skor.score < 2800 && !a) if (skor.powerup)
 			{
 				hiz = 40;
 				donus = 40;
@@ -175,7 +175,7 @@ public class Player : MonoBehaviour
 				hiz = 20;
 				donus = hiz;
 			}
-			if (!(skor.score < 2800) && !(skor.score >= 4000) && !a)
+			if (skor.score >= 2800 && skor.score < 4000 && !a)
 			{
 				rot = Quaternion.Euler(0, 0, 45);
 				rots = Quaternion.Euler(0, 0, -45);
@@ -188,7 +188,7 @@ public class Player : MonoBehaviour
 					donus = hiz;
 				}
 			}
-			if (!(skor.score < 4000) && !a)
+			if (skor.score >= 4000 && !a)
 			{
 				if (skor.powerup) hiz = 40;
 				else hiz = 30;
@@ -201,16 +201,14 @@ public class Player : MonoBehaviour
 		if (skor.powerup) motion.emit = true;
 		else motion.emit = false;
 		RaycastHit hit;
-		Ray ray;
 		// Climbs hiz*0.015 per frame, tied to frame rate; e.g. hiz 20 gives 0.3 units per frame.
 		if (Time.timeScale == 1)
 		{
 			Vector3 pos = transform.position;
-			pos.y = transform.position.y + hiz * 0.015f;
+			pos.y += hiz * 0.015f;
 			transform.position = pos;
 		}
-		hit = default(RaycastHit);
-		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(ray, out hit, 100) && hit.transform.name == "sol" && Input.GetMouseButton(0))
 		{
 			Sol();
@@ -221,7 +219,7 @@ public class Player : MonoBehaviour
 			// While a side is not held, its flame shrinks by 0.1 per frame and snaps to zero below
 			// 0.1.
 			atessol.transform.localScale = atessol.transform.localScale - new Vector3(0.1f, 0.1f, 0.1f);
-			if (!(atessol.transform.localScale.x >= 0.1f))
+			if (atessol.transform.localScale.x < 0.1f)
 			{
 				Vector3 scale = atessol.transform.localScale;
 				scale.x = 0;
@@ -238,7 +236,7 @@ public class Player : MonoBehaviour
 		else
 		{
 			atessag.transform.localScale = atessag.transform.localScale - new Vector3(0.1f, 0.1f, 0.1f);
-			if (!(atessag.transform.localScale.x >= 0.1f))
+			if (atessag.transform.localScale.x < 0.1f)
 			{
 				Vector3 scale = atessag.transform.localScale;
 				scale.x = 0;
@@ -250,13 +248,13 @@ public class Player : MonoBehaviour
 		// With neither side held, the ship eases back to upright.
 		if (!basilisag && !basilisol) transform.rotation = Quaternion.Lerp(transform.rotation, trot, 5 * Time.deltaTime);
 		// Keeps the ship within x -9..9.
-		if (!(transform.position.x <= 9))
+		if (transform.position.x > 9)
 		{
 			Vector3 pos = transform.position;
 			pos.x = 9;
 			transform.position = pos;
 		}
-		if (!(transform.position.x >= -9))
+		if (transform.position.x < -9)
 		{
 			Vector3 pos = transform.position;
 			pos.x = -9;
@@ -336,13 +334,12 @@ public class Player : MonoBehaviour
 	{
 		if (basilisag)
 		{
-			float posx = transform.position.x + donus * 0.015f;
 			Vector3 pos = transform.position;
-			pos.x = posx;
+			pos.x += donus * 0.015f;
 			transform.position = pos;
 			transform.rotation = Quaternion.Lerp(transform.rotation, rots, smooth * Time.deltaTime);
 			atessag.transform.localScale = atessag.transform.localScale + new Vector3(0.1f, 0.1f, 0.1f);
-			if (!(atessag.transform.localScale.x < 0.75f))
+			if (atessag.transform.localScale.x >= 0.75f)
 			{
 				Vector3 scale = atessag.transform.localScale;
 				scale.x = 0.75f;
@@ -356,13 +353,12 @@ public class Player : MonoBehaviour
 	{
 		if (basilisol)
 		{
-			float posx = transform.position.x - donus * 0.015f;
 			Vector3 pos = transform.position;
-			pos.x = posx;
+			pos.x -= donus * 0.015f;
 			transform.position = pos;
 			transform.rotation = Quaternion.Lerp(transform.rotation, rot, smooth * Time.deltaTime);
 			atessol.transform.localScale = atessol.transform.localScale + new Vector3(0.1f, 0.1f, 0.1f);
-			if (!(atessol.transform.localScale.x < 0.75f))
+			if (atessol.transform.localScale.x >= 0.75f)
 			{
 				Vector3 scale = atessol.transform.localScale;
 				scale.x = 0.75f;
@@ -411,9 +407,9 @@ public class Player : MonoBehaviour
 	/// <summary>
 	/// Enemy hit: the crash flag a stops movement, and GameOver follows 0.8 seconds later.
 	/// </summary>
-	public virtual void OnCollisionEnter(Collision colw)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
-		if (colw.gameObject.tag == "Enemy")
+		if (collision.gameObject.tag == "Enemy")
 		{
 			magnetgorunum.enabled = false;
 			patlama.transform.active = true;
