@@ -12,20 +12,20 @@ public class Yildizdest : MonoBehaviour
     [NonSerialized]
     public static bool boosterbool;
     private bool toplandi = false;
-    private SpriteRenderer spritew;
+    private SpriteRenderer spriteRenderer;
 
     [NonSerialized]
     public static bool magyildiz = false;
 
     public void Start()
     {
-        spritew = ((SpriteRenderer)this.gameObject.GetComponent(typeof(SpriteRenderer)));
+        spriteRenderer = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
     }
 
     public void Update()
     {
         if (toplandi)
-            spritew.enabled = false;
+            spriteRenderer.enabled = false;
     }
 
 

@@ -7,13 +7,13 @@ using UnityEngine;
 [Serializable]
 public class Destroy : MonoBehaviour
 {
-	public virtual void OnCollisionEnter(Collision colw)
+	public virtual void OnCollisionEnter(Collision collision)
 	{
-		if (colw.gameObject.name == "DestroyLine") Destroy(gameObject);
+		if (collision.gameObject.name == "DestroyLine") Destroy(gameObject);
 	}
 
-	public virtual void OnTriggerEnter(Collider colq)
+	public virtual void OnTriggerEnter(Collider trigger)
 	{
-		if (colq.gameObject.name == "DestroyLine") Destroy(gameObject);
+		if (trigger.gameObject.name == "DestroyLine") Destroy(gameObject);
 	}
 }

@@ -28,16 +28,16 @@ public class Magnet : MonoBehaviour
 		if (magnet && cekim) transform.position = Vector3.Slerp(transform.position, Player.transform.position, 0.12f);
 	}
 
-	public virtual IEnumerator OnTriggerEnter(Collider colls)
+	public virtual IEnumerator OnTriggerEnter(Collider coll)
 	{
-		if (colls.tag == "Player")
+		if (coll.tag == "Player")
 		{
 			// Waits half a second before removal so it is destroyed after the player's own trigger
 			// handling has run.
 			yield return new WaitForSeconds(0.5f);
 			Destroy(gameObject);
 		}
-		if (colls.tag == "malan") cekim = true;
+		if (coll.tag == "malan") cekim = true;
 	}
 
 	public virtual void OnTriggerExit(Collider coll)

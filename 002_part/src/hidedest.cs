@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class hidedest : MonoBehaviour {
-    SpriteRenderer spritew;
+    SpriteRenderer spriteRenderer;
     void Start()
     {
-        spritew = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
+        spriteRenderer = (SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer));
     }
     void OnTriggerEnter(Collider trig)
     {
@@ -16,7 +16,7 @@ public class hidedest : MonoBehaviour {
         {
             // Only the sprite is hidden, so the object stays alive long enough for the sound to
             // play.
-            spritew.enabled = false;
+            spriteRenderer.enabled = false;
             audio.Play();
         }
     }
