@@ -47,7 +47,7 @@ public class Goktasi : MonoBehaviour
 	{
 		if (!g)
 		{
-			yield return new WaitForSeconds((float)sn);
+			yield return new WaitForSeconds(sn);
 			g = true;
 		}
 	}

@@ -37,7 +37,6 @@ public class Pause : MonoBehaviour
 	public virtual void Update()
 	{
 		RaycastHit hit;
-		hit = default(RaycastHit);
 		Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(ray, out hit, 100))
 		{
@@ -99,11 +98,11 @@ public class Pause : MonoBehaviour
 		{
 			// Sizes are screen fractions: pause button 1/6 of the screen, resume 1/2, main menu
 			// about 0.91.
-			if (!pause) GUI.Label(new Rect(Screen.width * px, Screen.height * py, (float)(Screen.width / 6), (float)(Screen.height / 6)), (Texture)pauses);
+			if (!pause) GUI.Label(new Rect(Screen.width * px, Screen.height * py, Screen.width / 6, Screen.height / 6), pauses);
 			if (pause)
 			{
-				GUI.Label(new Rect(Screen.width * rx, Screen.height * ry, (float)(Screen.width / 2), (float)(Screen.height / 2)), (Texture)resumes);
-				GUI.Label(new Rect(((float)Screen.width) * mx, ((float)Screen.height) * my, ((float)Screen.width) / 1.1f, ((float)Screen.height) / 1.1f), (Texture)mainmenu);
+				GUI.Label(new Rect(Screen.width * rx, Screen.height * ry, Screen.width / 2, Screen.height / 2), resumes);
+				GUI.Label(new Rect(Screen.width * mx, Screen.height * my, Screen.width / 1.1f, Screen.height / 1.1f), mainmenu);
 			}
 		}
 	}

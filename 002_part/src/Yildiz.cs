@@ -15,8 +15,7 @@ public class Yildiz : MonoBehaviour {
     }
     void Update()
     {
-            int x;
-            x = Random.Range(-9, 10);
+            int x = Random.Range(-9, 10);
             if (y)
             {
                 // Spawns 30 units above the player at a whole-number x from -9 to 9, since the int
