@@ -14,15 +14,11 @@ public class Soundmanager : MonoBehaviour
 		// A "sound" value of 1 mutes and 0 unmutes; any other value leaves mute unchanged.
 		if (PlayerPrefs.GetInt("sound") == 1)
 		{
-			int index = 0;
-			AudioSource[] sources = allAudioSources;
-			for (int count = sources.Length; index < count; index++) sources[index].mute = true;
+			foreach (AudioSource source in allAudioSources) source.mute = true;
 		}
 		if (PlayerPrefs.GetInt("sound") == 0)
 		{
-			int index = 0;
-			AudioSource[] sources = allAudioSources;
-			for (int count = sources.Length; index < count; index++) sources[index].mute = false;
+			foreach (AudioSource source in allAudioSources) source.mute = false;
 		}
 	}
 }
