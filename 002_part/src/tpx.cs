@@ -7,8 +7,6 @@ public class tpx : MonoBehaviour {
         // Follows the player's x and sits 1 unit below the player's y, while z stays unchanged.
         Vector3 pos = transform.position;
         pos.x = playera.position.x;
-        transform.position = pos;
-        pos = transform.position;
         pos.y = playera.position.y - 1;
         transform.position = pos;
     }
