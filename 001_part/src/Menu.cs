@@ -181,8 +181,8 @@ public class Menu : MonoBehaviour
         // Buttons are recognised by the name of the object the 100-unit ray hits, so renaming a
         // scene object silently disables its handler.
         RaycastHit hit = new RaycastHit();
-        Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
-        if (Physics.Raycast(ray1, out hit, 100))
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        if (Physics.Raycast(ray, out hit, 100))
         {
 
             if (Input.GetMouseButtonUp(0) && hit.transform.name == "Play")
