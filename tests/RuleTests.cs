@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>The rules and branches the jobs rest on.</summary>
+/// <summary>The rules and branches the gameplay rests on.</summary>
 public class RuleTests
 {
     [Theory]

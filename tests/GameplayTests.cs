@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-/// <summary>One test a job of ../shared/jobs.md, played from the scene it starts in.</summary>
-public class JobTests
+/// <summary>One test for each thing the game offers, played from the scene it starts in.</summary>
+public class GameplayTests
 {
     [Fact]
     public void MainMenuPressNudgesReleaseActsAndImagesSlide()
